@@ -235,10 +235,10 @@ public class GameManeger : MonoBehaviour {
 	// Update is called once per frame
 	void  Update () {
 		if(floatup){
-			floatingup();
+			StartCoroutine(floatingup());
 		}
 		else if (!floatup){
-			floatingdown();	
+			StartCoroutine(floatingdown());	
 		}
 		setplanesToHit();
 		SetScaleX();

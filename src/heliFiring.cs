@@ -51,6 +51,19 @@ public class heliFiring : MonoBehaviour {
 		else
 			IsAttacking = false;
 		
+		if (shake_intensity > 0) {
+			shake_intensity = Mathf.Max(0, shake_intensity - shake_decay);
+			transform.position = originPosition + Random.insideUnitSphere * shake_intensity;
+			transform.rotation = originRotation * Quaternion.Euler(Random.insideUnitSphere.x * shake_intensity * 10, 0, 0);
+		}
+	}
+
+	// Starts a shake from where the helicopter is now; Update lets it die down and puts it back.
+	void Shake(){
+		originPosition = transform.position;
+		originRotation = transform.rotation;
+		shake_intensity = .3f;
+		shake_decay = .01f;
 	}
 
 	public void Attacking(){
