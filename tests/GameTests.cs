@@ -46,6 +46,8 @@ public class GameTests {
 		Play("wait 2");
 		Assert.NotNull(Find("levelCompDialog"));
 		Assert.Equal(1, PlayerPrefs.GetInt("LevelTwo"));
+		Play("tap pauseButton");
+		Assert.Null(Find("pauseDialog"));
 		Play("tap nextLevelButton", "wait 1");
 		Assert.NotNull(Find("levelTwo"));
 	}
