@@ -48,10 +48,11 @@ public static class Host {
 	}
 
 	static void Tap(string name) {
-		Frames(1, Input.mousePosition, false);
 		GameObject button = GameObject.Find(name);
 		GUITexture texture = button ? button.GetComponent<GUITexture>() : null;
 		if (texture == null) { Console.WriteLine(name + " is not on screen"); return; }
+		// A frame first, so that a button shown a moment ago has been scaled to the screen.
+		Frames(1, Input.mousePosition, false);
 		Rect r = texture.pixelInset;
 		Frames(1, new Vector3(r.x + r.width / 2, r.y + r.height / 2, 0), true);
 		Frames(1, Input.mousePosition, false);
