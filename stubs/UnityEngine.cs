@@ -125,7 +125,7 @@ public class Component : Object {
 	internal override void Kill() { base.Kill(); gameObject.components.Remove(this); }
 	IEnumerable<GameObject> Tree(GameObject g) { return g.transform.children.SelectMany(c => Tree(c.gameObject)).Prepend(g).Where(o => o.activeInHierarchy); }
 	public void BroadcastMessage(string methodName) {
-		List<MonoBehaviour> receivers = Tree(gameObject).SelectMany(g => g.components).OfType<MonoBehaviour>().Where(b => b.Finds(methodName)).ToList();
+		List<MonoBehaviour> receivers = Tree(gameObject).SelectMany(g => g.components).OfType<MonoBehaviour>().Where(b => b.Finds(methodName) != null).ToList();
 		if (receivers.Count == 0) Debug.LogError("BroadcastMessage " + methodName + " has no receiver!");
 		foreach (MonoBehaviour b in receivers) b.Call(methodName, true);
 	}
@@ -134,9 +134,9 @@ public class Component : Object {
 public class MonoBehaviour : Component {
 	internal bool awoken, started;
 	public static void print(object message) { Debug.Log(message); }
-	internal bool Finds(string method) { return GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) != null; }
+	internal MethodInfo Finds(string method) { return GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic); }
 	internal object Call(string method, bool required) {
-		MethodInfo m = GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+		MethodInfo m = Finds(method);
 		if (m == null) { if (required) Debug.LogError("Trying to call " + method + " on " + name + ": there is no such method."); return null; }
 		try { return m.Invoke(this, null); }
 		catch (TargetInvocationException e) { Debug.LogError(e.InnerException); return null; }
@@ -189,13 +189,11 @@ public struct Vector2 {
 	public Vector2(float x, float y) { this.x = x; this.y = y; }
 	public static Vector2 zero { get { return new Vector2(0, 0); } }
 	public static Vector2 operator -(Vector2 a, Vector2 b) { return new Vector2(a.x - b.x, a.y - b.y); }
-	public static Vector2 operator *(Vector2 a, float f) { return new Vector2(a.x * f, a.y * f); }
 }
 
 public struct Vector3 {
 	public float x, y, z;
 	public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-	public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
 	public float this[int i] { get { return i == 0 ? x : i == 1 ? y : z; } }
 	public float magnitude { get { return (float)Math.Sqrt(x * x + y * y + z * z); } }
 	public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
