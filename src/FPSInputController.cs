@@ -12,7 +12,8 @@ public class FPSInputController : MonoBehaviour
 
 	public GameObject fireButton, zoomButton, pauseButton, buttonsDialog, pauseDialog, timerDialog, gameoverDialog, levelCompDialog;
 	/// <summary>
-	/// The per-frame aim, move and button display run only while this flag is true.
+	/// The per-frame aim, move and button display run only while this flag is true and the game is
+	/// not paused.
 	/// </summary>
 	public static bool levelComplete = true;
 	public static bool pauseBool;
@@ -60,7 +61,7 @@ public class FPSInputController : MonoBehaviour
     void Update() 
 	{
 		//Level complete.
-		if(FPSInputController.levelComplete)
+		if(FPSInputController.levelComplete && !pauseBool)
 		{
 			this.FPSmotor.Holdbreath(0);
             this.FPSmotor.Boost(1.4f);
@@ -72,7 +73,7 @@ public class FPSInputController : MonoBehaviour
 			//Mobile Touch Screen Event.
 			Vector2 dir = this.touchMove.OnTouchDirection(false);
 			this.FPSmotor.Move(new Vector3(dir.x, 0, dir.y));
-			// Set on every frame so the buttons reappear after the flag becomes true again.
+			// Set on every frame so the buttons reappear after a pause or once the flag is true again.
 			this.buttonsDialog.SetActive(true);
 		}
 		//Level not complete.
@@ -173,6 +174,9 @@ public class FPSInputController : MonoBehaviour
 			// The scope is closed on pause so the hidden scope image and an active zoom never stay
 			// out of step.
 			this.gunHanddle.zoomFinish();
+			this.zoomBool = true;
+			this.zoomInBool = false;
+			this.zoomOutBool = false;
 			this.timerDialog.SetActive(false);
 			this.scopeImg.SetActive(false);
 			

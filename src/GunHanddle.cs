@@ -47,6 +47,7 @@ public class GunHanddle : MonoBehaviour {
 	
 	public void zoomFinish(){
 		zoomed = false;
+		zoomStep = 0;
 		ShowZoom();
 	}
 	

@@ -107,17 +107,21 @@ public class GameTests {
 	[Fact]
 	public void PauseStopsTheGameAndResumePlaysOn() {
 		StartLevel("levelOne");
-		Play("tap zoomButton", "tap pauseButton");
+		Play("tap zoomButton", "tap zoomButton", "tap pauseButton");
 		float paused = Time.time;
 		Play("wait 2");
 		Assert.Equal(paused, Time.time);
 		Assert.NotNull(Find("pauseDialog"));
-		Assert.Null(Find("fireButton"));
+		Assert.Null(Find("buttonsDialog"));
 		Assert.Equal(60f, Find("FPSCamera").GetComponent<Camera>().fieldOfView);
 		Play("tap resumeButton", "wait 1");
 		Assert.True(Time.time > paused + .9f);
 		Assert.Null(Find("pauseDialog"));
 		Assert.NotNull(Find("fireButton"));
+		Play("tap zoomButton");
+		Assert.Equal(20f, Find("FPSCamera").GetComponent<Camera>().fieldOfView);
+		Play("tap zoomButton");
+		Assert.Equal(8f, Find("FPSCamera").GetComponent<Camera>().fieldOfView);
 	}
 
 	[Fact]
