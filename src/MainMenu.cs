@@ -5,6 +5,8 @@ public class MainMenu : MonoBehaviour {
 	
 	public GameObject playButton,moreButton,rateUsButton,gameCenterButton,loadingDialog;
 	public static float volumeVal;
+	// The audio object kept from the first visit to this menu.
+	static GameObject music;
 	void Awake(){
 		// Awake runs before Start, so the networks are loaded before either interstitial is
 		// requested.
@@ -22,7 +24,15 @@ public class MainMenu : MonoBehaviour {
 		moreButton.GetComponent<DialogButton>().TouchDown_Click_Event +=new System.Action<GameObject>(moreGame);
 		rateUsButton.GetComponent<DialogButton>().TouchDown_Click_Event +=new System.Action<GameObject>(RateUS);
 		gameCenterButton.GetComponent<DialogButton>().TouchDown_Click_Event +=new System.Action<GameObject>(GameCenter);
+		// On a return to this menu the scene brings its own audioObject beside the kept one; it is
+		// removed, so that the music is found and played once.
+		foreach(GameObject copy in FindObjectsOfType<GameObject>()){
+			if(music && copy.name == "audioObject" && copy != music){
+				DestroyImmediate(copy);
+			}
+		}
 		DontDestroyOnLoad (GameObject.Find ("audioObject"));
+		music = GameObject.Find ("audioObject");
 		// The audio object survives scene loads, so on a return to this menu it may already be
 		// playing; starting it only when it is silent keeps the music from restarting.
 		if(!GameObject.Find ("audioObject").audio.isPlaying){

@@ -25,7 +25,8 @@ public static class Engine {
 	public static Action<int> build;
 
 	public static void Reset() {
-		objects.Clear(); invokes.Clear(); routines.Clear(); PlayerPrefs.ints.Clear();
+		foreach (GameObject g in objects.ToList()) g.Kill();
+		invokes.Clear(); routines.Clear(); PlayerPrefs.ints.Clear();
 		Time.time = Time.deltaTime = Time.realtimeSinceStartup = 0; Time.timeScale = 1;
 		Input.held = Input.down = Input.up = false;
 		pending = -1;

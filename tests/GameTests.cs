@@ -28,6 +28,8 @@ public class GameTests {
 		Assert.Null(Find("levelTwo"));
 		Assert.NotNull(Find("lockedTwo"));
 		Assert.True(Find("audioObject").audio.isPlaying);
+		Play("tap backBtn", "wait 1");
+		Assert.Single(Object.FindObjectsOfType<GameObject>(), g => g.name == "audioObject");
 	}
 
 	[Fact]
