@@ -91,7 +91,7 @@ public class GameManeger : MonoBehaviour {
 		planesToSetActive();
 		SetActiveRemainingPlanes();
 		setplanesToHit();
-		cubeRed.transform.renderer.material.mainTexture = (Texture)Resources.Load("black_bar.png", typeof(Texture));
+		cubeRed.transform.renderer.material.mainTexture = (Texture)Resources.Load("black_bar", typeof(Texture));
 		crossHairZoom.SetActive(true);
 		CBExternal.showInterstitial(CBLocation.Default);
 		AdMob.StopAdMob();
@@ -124,8 +124,8 @@ public class GameManeger : MonoBehaviour {
 	
 	/// <summary>
 	/// Children are taken in hierarchy order. Levels 1 and 2 take the first 2 and 5 children
-	/// whatever their tag. Levels 3 and 4 take up to 4 and 5 helicopters plus 8 and 10 others. In
-	/// level 5 the plane cap of 15 also counts helicopter children.
+	/// whatever their tag. Levels 3, 4 and 5 take up to 4, 5 and 5 helicopters plus 8, 10 and 15
+	/// others.
 	/// </summary>
 	void planesToSetActive(){
 		foreach(Transform child in GameObject.Find("Planes").transform){
@@ -179,7 +179,7 @@ public class GameManeger : MonoBehaviour {
 					child.gameObject.SetActive(true);
 					heliToActive ++;
 				}	
-					if(planesToActive < 15){
+				else if(planesToActive < 15){
 					planesToActive ++;
 					child.gameObject.SetActive(true);	
 				}

@@ -43,6 +43,7 @@ public class GameTests {
 	[Fact]
 	public void LevelOneCompletesAfterTwoHitsAndOpensLevelTwo() {
 		StartLevel("levelOne");
+		Assert.True(Find("ship").transform.position.y < 0);
 		Fire(2);
 		Assert.Equal("2", Text("planesHitted"));
 		Play("wait 2");
