@@ -115,6 +115,7 @@ public class GameTests {
 		Play("wait 2");
 		Assert.Equal(paused, Time.time);
 		Assert.NotNull(Find("pauseDialog"));
+		Assert.Null(Find("fireButton"));
 		Assert.Null(Find("buttonsDialog"));
 		Assert.Equal(60f, Find("FPSCamera").GetComponent<Camera>().fieldOfView);
 		Play("tap resumeButton", "wait 1");
