@@ -206,11 +206,11 @@ public class GameManeger : MonoBehaviour {
 		
 		if(planesArr.Count > 6){
 			print ("index of item");
-			foreach (GameObject i in planesArr) {
+			foreach (GameObject plane in planesArr) {
 				// Each child is added once, so IndexOf equals the loop position.
-				int index = planesArr.IndexOf(i);
+				int index = planesArr.IndexOf(plane);
 				if (index > 6){
-					i.SetActive(false);
+					plane.SetActive(false);
 				}
 			}
 		}
@@ -220,10 +220,10 @@ public class GameManeger : MonoBehaviour {
 	}
 	
 	void visiblePlanes(){
-		foreach (GameObject i in planesArr) {
-			int index = planesArr.IndexOf(i);
+		foreach (GameObject plane in planesArr) {
+			int index = planesArr.IndexOf(plane);
 			if (index > 6){
-					i.SetActive (true);
+					plane.SetActive (true);
 				}
 		}
 	}

@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class PauseScript : MonoBehaviour {
 	
-	GameManeger obj = new GameManeger();
+	GameManeger gameManeger = new GameManeger();
 	public GameObject resumeButtom;
 	public GameObject homeButton;
 	public GameObject retryButton;
@@ -47,7 +47,7 @@ public class PauseScript : MonoBehaviour {
 	}
 	
 	public void homeScreen(GameObject sender){
-		obj.DeleteAll();
+		gameManeger.DeleteAll();
 		Time.timeScale = 1;
 		Application.LoadLevel("MainScreen");
 	}

@@ -88,9 +88,9 @@ public class heliFiring : MonoBehaviour {
 				else
 				{
 					nextFire=Time.time+fireRate;
-					GameObject a=(GameObject)Instantiate(Bullet, SpawnPoint.position, SpawnPoint.rotation);
-					print ("tag of object ??"+a.gameObject.tag);
-					a.transform.forward=SpawnPoint.forward*5000;
+					GameObject bullet=(GameObject)Instantiate(Bullet, SpawnPoint.position, SpawnPoint.rotation);
+					print ("tag of object ??"+bullet.tag);
+					bullet.transform.forward=SpawnPoint.forward*5000;
 				}
 			}
 		}

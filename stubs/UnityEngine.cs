@@ -126,7 +126,7 @@ public class Component : Object {
 	internal override void Kill() { base.Kill(); gameObject.components.Remove(this); }
 	IEnumerable<GameObject> Tree(GameObject g) { return g.transform.children.SelectMany(c => Tree(c.gameObject)).Prepend(g).Where(o => o.activeInHierarchy); }
 	public void BroadcastMessage(string methodName) {
-		List<MonoBehaviour> receivers = Tree(gameObject).SelectMany(g => g.components).OfType<MonoBehaviour>().Where(b => b.Finds(methodName) != null).ToList();
+		List<MonoBehaviour> receivers = Tree(gameObject).SelectMany(g => g.components).OfType<MonoBehaviour>().Where(b => b.FindMethod(methodName) != null).ToList();
 		if (receivers.Count == 0) Debug.LogError("BroadcastMessage " + methodName + " has no receiver!");
 		foreach (MonoBehaviour b in receivers) b.Call(methodName, true);
 	}
@@ -135,9 +135,9 @@ public class Component : Object {
 public class MonoBehaviour : Component {
 	internal bool awoken, started;
 	public static void print(object message) { Debug.Log(message); }
-	internal MethodInfo Finds(string method) { return GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic); }
+	internal MethodInfo FindMethod(string method) { return GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic); }
 	internal object Call(string method, bool required) {
-		MethodInfo m = Finds(method);
+		MethodInfo m = FindMethod(method);
 		if (m == null) { if (required) Debug.LogError("Trying to call " + method + " on " + name + ": there is no such method."); return null; }
 		try { return m.Invoke(this, null); }
 		catch (TargetInvocationException e) { Debug.LogError(e.InnerException); return null; }
