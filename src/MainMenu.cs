@@ -20,10 +20,10 @@ public class MainMenu : MonoBehaviour {
 		Chartboost.showInterstitial(CBLocation.Default);
 		loadingDialog.gameObject.SetActive(false);
 		// Each handler receives the touched button as sender and ignores it.
-		playButton.GetComponent<DialogButton>().TouchDown_Click_Event +=new System.Action<GameObject>(startGame);
-		moreButton.GetComponent<DialogButton>().TouchDown_Click_Event +=new System.Action<GameObject>(moreGame);
-		rateUsButton.GetComponent<DialogButton>().TouchDown_Click_Event +=new System.Action<GameObject>(RateUS);
-		gameCenterButton.GetComponent<DialogButton>().TouchDown_Click_Event +=new System.Action<GameObject>(GameCenter);
+		playButton.GetComponent<DialogButton>().TouchDown_Click_Event += startGame;
+		moreButton.GetComponent<DialogButton>().TouchDown_Click_Event += moreGame;
+		rateUsButton.GetComponent<DialogButton>().TouchDown_Click_Event += RateUS;
+		gameCenterButton.GetComponent<DialogButton>().TouchDown_Click_Event += GameCenter;
 		// On a return to this menu the scene brings its own audioObject beside the kept one; it is
 		// removed, so that the music is found and played once.
 		foreach(GameObject copy in FindObjectsOfType<GameObject>()){

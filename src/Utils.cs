@@ -10,9 +10,8 @@ public class Utils {
 	/// gives 640.
 	/// </summary>
 	public static float getX(float valX){
-		float x = valX / 960.0f * 100.0f;
-		float finalx = x / 100.0f * Screen.width;
-		return finalx;
+		float percent = valX / 960.0f * 100.0f;
+		return percent / 100.0f * Screen.width;
 	}
 	
 	/// <summary>
@@ -20,9 +19,8 @@ public class Utils {
 	/// 360.
 	/// </summary>
 	public static float getY (float valY){
-		float y = valY / 640.0f * 100.0f;
-		float finaly = y / 100.0f * Screen.height;
-		return finaly;
+		float percent = valY / 640.0f * 100.0f;
+		return percent / 100.0f * Screen.height;
 	}
 	
 	public bool isBackKeyPressed(){
@@ -33,15 +31,13 @@ public class Utils {
 	/// Uses the same formula as getX.
 	/// </summary>
 	public static float percX(float valX){
-		float x = valX / 960.0f * 100.0f;
-		float finalx = x / 100.0f * Screen.width;
-		return finalx;
+		float percent = valX / 960.0f * 100.0f;
+		return percent / 100.0f * Screen.width;
 	}
 	
 	public static float percY(float valY){
-		float y = valY / 640.0f * 100.0f;
-		float finaly = y / 100.0f * Screen.height;
-		return finaly;
+		float percent = valY / 640.0f * 100.0f;
+		return percent / 100.0f * Screen.height;
 	}
 	
 	/// <summary>
@@ -55,10 +51,7 @@ public class Utils {
 	}
 	
 	public static void makeMultiresObject(Transform obj){
-		float myWidth = obj.localScale.x;
-		float myHeight=obj.localScale.y;
-		float x = myWidth * 640.0f/960 * Screen.width / Screen.height;
-		float y = myHeight *960.0f/640 * Screen.width / Screen.height;
+		float x = obj.localScale.x * 640.0f/960 * Screen.width / Screen.height;
 		
 		// Only the width is scaled. Height and depth keep their authored values.
 		obj.localScale = new Vector3(
@@ -75,20 +68,15 @@ public class Utils {
 	}
 	
 	public static float getMultiObjectX(Transform obj){
-		float myWidth = obj.localScale.x;
-		float x = myWidth * 640.0f/960 * Screen.width / Screen.height;
-		return x;
+		return obj.localScale.x * 640.0f/960 * Screen.width / Screen.height;
 	}
 	
 	public static float getMultiObjectY(Transform obj){
-		float myHeight=obj.localScale.y;
-		float y = myHeight *960.0f/640 * Screen.width / Screen.height;
-		return y;
+		return obj.localScale.y *960.0f/640 * Screen.width / Screen.height;
 	}
 	
 	public static float getMultiObjPosX(float x){
-		float w = x * 640.0f / 960.0f * Screen.width / Screen.height;
-		return w;
+		return x * 640.0f / 960.0f * Screen.width / Screen.height;
 	}
 	
 	/// <summary>
