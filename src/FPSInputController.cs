@@ -66,7 +66,7 @@ public class FPSInputController : MonoBehaviour
 			this.FPSmotor.Holdbreath(0);
             this.FPSmotor.Boost(1.4f);
 			
-			//5. Get the screen touch value of the 1 finger.
+			//Get the screen touch value of the first finger.
 			Vector2 aim = this.touchMove.OnDragDirection(true);
 			this.FPSmotor.Aim(aim);
 			
